@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace Base.Client
+{
+    internal class ApplicationStorage
+    {
+        static string _appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+        static string _dir = Path.Combine(_appData, "valtalia");
+        static string _storage = Path.Combine(_dir, "storage.json");
+
+        public static T? Get<T>(string t)
+        {
+            Dictionary<string, object> dictionary = GetObject();
+            if (dictionary.TryGetValue(t, out var res))
+            {
+                // Values loaded from the file deserialize as JsonElement, so the cast holds only
+                // for keys read back from disk.
+                JsonElement json = (JsonElement)res;
+                // A missing key returns default, which cannot be told apart from a stored default
+                // value.
+                return JsonSerializer.Deserialize<T>(json.GetRawText());
+            }
+            return default;
+        }
+
+        public static void Set<T>(string t, T res)
+        {
+            // Every Set reads the whole file and rewrites it; concurrent writers can overwrite
+            // each other's keys.
+            Dictionary<string, object> obj = GetObject();
+            // A null value is stored as JSON null.
+            obj[t] = res!;
+            SetObject(obj);
+        }
+
+        static Dictionary<string, object> GetObject()
+        {
+            if (!Directory.Exists(_dir))
+                Directory.CreateDirectory(_dir);
+
+            if (!File.Exists(_storage))
+                return new Dictionary<string, object>();
+            // An empty or malformed file makes Deserialize throw.
+            return JsonSerializer.Deserialize<Dictionary<string, object>>(File.ReadAllText(_storage))!;
+        }
+
+        static void SetObject(Dictionary<string, object> t)
+        {
+            if (!Directory.Exists(_dir))
+                Directory.CreateDirectory(_dir);
+
+            File.WriteAllText(_storage, JsonSerializer.Serialize(t));
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Base.Messanging.Messages
+{
+    /// <summary>
+    /// End of see upload operation
+    /// </summary>
+    public class EofMessage : SessionMessage
+    {
+        /// <summary>
+        /// Carries only the session fields inherited from the base.
+        /// </summary>
+        public override MessageType MessageType => MessageType.Eof;
+    }
+}

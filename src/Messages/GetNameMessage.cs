@@ -1,0 +1,10 @@
+namespace Base.Messanging.Messages
+{
+    /// <summary>
+    /// A signal with no payload; only the type tag is sent.
+    /// </summary>
+    public class GetNameMessage : MessageBase
+    {
+        public override MessageType MessageType => MessageType.GetNameMessage;
+    }
+}
