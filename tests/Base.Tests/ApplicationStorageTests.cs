@@ -8,14 +8,17 @@ namespace Base.Tests
         [Fact]
         public void SettingsReadBackFromTheStorageFile()
         {
-            ApplicationStorage.Set("Base.Tests.Name", "client");
-            ApplicationStorage.Set("Base.Tests.Port", 8080);
-            ApplicationStorage.Set("Base.Tests.Flags", new List<string> { "a", "b" });
+            // Values new on every run, so a storage file left by an earlier run can't pass the test.
+            var name = Guid.NewGuid().ToString();
+            var port = Random.Shared.Next();
+            ApplicationStorage.Set("Base.Tests.Name", name);
+            ApplicationStorage.Set("Base.Tests.Port", port);
+            ApplicationStorage.Set("Base.Tests.Flags", new List<string> { name, "b" });
 
-            Assert.Equal("client", ApplicationStorage.Get<string>("Base.Tests.Name"));
-            Assert.Equal(8080, ApplicationStorage.Get<int>("Base.Tests.Port"));
-            Assert.Equal(["a", "b"], ApplicationStorage.Get<List<string>>("Base.Tests.Flags")!);
-            Assert.Null(ApplicationStorage.Get<string>("Base.Tests.NeverSet"));
+            Assert.Equal(name, ApplicationStorage.Get<string>("Base.Tests.Name"));
+            Assert.Equal(port, ApplicationStorage.Get<int>("Base.Tests.Port"));
+            Assert.Equal([name, "b"], ApplicationStorage.Get<List<string>>("Base.Tests.Flags")!);
+            Assert.Null(ApplicationStorage.Get<string>("Base.Tests." + name));
         }
     }
 }
