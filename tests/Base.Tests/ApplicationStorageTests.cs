@@ -19,6 +19,10 @@ namespace Base.Tests
             Assert.Equal(port, ApplicationStorage.Get<int>("Base.Tests.Port"));
             Assert.Equal([name, "b"], ApplicationStorage.Get<List<string>>("Base.Tests.Flags")!);
             Assert.Null(ApplicationStorage.Get<string>("Base.Tests." + name));
+
+            // A value saved as null reads back as default.
+            ApplicationStorage.Set<string?>("Base.Tests.Null", null);
+            Assert.Null(ApplicationStorage.Get<string>("Base.Tests.Null"));
         }
     }
 }

@@ -14,13 +14,13 @@ namespace Base.Client
         public static T? Get<T>(string t)
         {
             Dictionary<string, object> dictionary = GetObject();
-            if (dictionary.TryGetValue(t, out var res))
+            if (dictionary.TryGetValue(t, out var res) && res != null)
             {
                 // Values loaded from the file deserialize as JsonElement, so the cast holds only
-                // for keys read back from disk.
+                // for keys read back from disk; a stored JSON null reads back as null.
                 JsonElement json = (JsonElement)res;
-                // A missing key returns default, which cannot be told apart from a stored default
-                // value.
+                // A missing key or a stored null returns default, which cannot be told apart from
+                // a stored default value.
                 return JsonSerializer.Deserialize<T>(json.GetRawText());
             }
             return default;
