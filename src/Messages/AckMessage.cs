@@ -1,5 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
-
 namespace Base.Messanging.Messages
 {
     public class AckMessage : SessionMessage
