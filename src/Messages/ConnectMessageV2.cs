@@ -13,15 +13,13 @@ namespace Base.Messanging.Messages
             var size = await ReadInt(t);
 
             Features = new Dictionary<string, string>();
-            string? key = null;
             for (int i = 0; i < size; i++)
             {
-                key = await ReadString(t);
+                var key = await ReadString(t);
                 var value = await ReadString(t);
 
                 // A repeated key overwrites the earlier value, so the last pair wins.
                 Features[key] = value;
-                key = null;
             }
         }
 
