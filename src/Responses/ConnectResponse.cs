@@ -15,11 +15,11 @@ namespace Base.Messanging.Responses
         {
             await base.ReadMessageInternal(t);
 
-            var b = await ReadBytes(t);
+            var address = await ReadBytes(t);
             // An empty byte array means no address, leaving RemoteIp null instead of throwing.
-            if (b != null && b.Length > 0)
+            if (address != null && address.Length > 0)
             {
-                RemoteIp = new IPAddress(b);
+                RemoteIp = new IPAddress(address);
             }
 
             RemotePort = await ReadInt(t);
