@@ -1,7 +1,7 @@
 namespace Base.Messanging.Messages
 {
     /// <summary>
-    /// End of see upload operation
+    /// End of an upload operation
     /// </summary>
     public class EofMessage : SessionMessage
     {
